@@ -101,7 +101,7 @@ public class DAL
     }
     public DataTable selectTenderdetailAll(BAL b)
     {
-        return select(tenders + "where p.emailid = @p0 order by t.tenderid", b.Eid);
+        return select(tenders + "where p.emailid = @p0 order by t.tenderid desc", b.Eid);
     }
     public DataTable SelectTenderById(BAL b)
     {

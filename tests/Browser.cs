@@ -49,13 +49,13 @@ public class Browser
             if (type is "radio" or "checkbox" && !m.Value.Contains("checked")) continue;
             f[name] = Attr(m.Value, "value") ?? "";
         }
-        foreach (Match m in Regex.Matches(Html, @"<select\s([^>]*)>(.*?)</select>", RegexOptions.Singleline))
+        foreach (Match m in Regex.Matches(Html, @"<select(\s[^>]*)>(.*?)</select>", RegexOptions.Singleline))
         {
             var options = Regex.Matches(m.Groups[2].Value, @"<option[^>]*>");
             var chosen = options.FirstOrDefault(o => o.Value.Contains("selected")) ?? options.FirstOrDefault();
             if (chosen != null) f[Attr(m.Groups[1].Value, "name")] = Attr(chosen.Value, "value");
         }
-        foreach (Match m in Regex.Matches(Html, @"<textarea\s([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
+        foreach (Match m in Regex.Matches(Html, @"<textarea(\s[^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
             f[Attr(m.Groups[1].Value, "name")] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
         return f;
     }
@@ -70,10 +70,10 @@ public class Browser
     // (named by id) and files chosen (id, file name).
     public string Click(string id, params (string id, string value)[] typed) => Post(id, "", typed, null);
 
-    public string Post(string id, string argument, (string id, string value)[] typed, (string id, string file)[] files)
+    public string Post(string id, string argument, (string id, string value)[] typed = null, (string id, string file)[] files = null)
     {
         var f = Fields();
-        foreach (var (field, value) in typed) f[Name(field)] = value;
+        foreach (var (field, value) in typed ?? []) f[Name(field)] = value;
         if (id != null && Regex.IsMatch(Html, @"type=""submit""[^>]*name=""" + Regex.Escape(Name(id)) + @""""))
             f[Name(id)] = "x";
         else if (id != null)
