@@ -10,6 +10,8 @@ public class LoginTests
         Assert.Contains("Add Tender", b.Html);
         foreach (var page in new[] { "Tender_Details", "Tenders", "BiddingStatus", "CompanyProfile", "ChangePassword", "Aboutus", "Contactus", "FAQ" })
             Assert.Contains("href=\"" + page + ".aspx\"", b.Html);
+        Assert.Contains("<form action=\"SearchTender.aspx\" method=\"get\">Title: <input name=\"Title\"", b.Html);
+        Assert.Contains("<form action=\"DatewiseTenders.aspx\" method=\"get\">Upload date: <input name=\"Udate\"", b.Html);
     }
 
     [Fact]

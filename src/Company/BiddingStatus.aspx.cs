@@ -166,10 +166,6 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
                 ms.IsBodyHtml = true;
 
                 smtp = new System.Net.Mail.SmtpClient();
-                smtp.Host = "smtp.gmail.com";
-                smtp.Port = 587;
-                smtp.Credentials=new System.Net.NetworkCredential("tenders@mail.example","SMTP_PASSWORD_PLACEHOLDER");
-                smtp.EnableSsl = true;
                 smtp.Send(ms);
                 d.ChangeMailStatus(Convert.ToInt16(sdata[0]));
                 b.TStatus = "Bidding Done";
