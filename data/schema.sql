@@ -17,7 +17,7 @@ insert into city (stateid, cityname) values (1, 'Mumbai'), (1, 'Pune'), (2, 'Ahm
 insert into category (categoryname) values ('Construction'), ('Electrical'), ('Supplies');
 insert into subcategory (categoryid, subcategoryname) values (1, 'Roads'), (1, 'Buildings'), (2, 'Wiring'), (2, 'Street Lights'), (3, 'Stationery');
 insert into companyprofile (companyname, firstname, lastname, gender, address, stateid, cityid, mobileno, emailid, password, userimage, headquarter, headaddress) values
-  ('Acme Builders', 'Asha', 'Patil', 'Female', '12 Hill Road', 1, 2, '9800000001', 'acme@tender.example', 'acme123', '~/UserImage/acme.jpg', 'Mumbai', '1 Marine Drive'),
+  ('Acme Builders', 'Asha', 'Patil', 'Female', '12 Hill Road', 1, 2, '9800000001', 'acme@tender.example', 'acme123', '~/UserImage/acme.jpg', 'Delhi', '1 Janpath'),
   ('Volt Works', 'Ravi', 'Shah', 'Male', '4 Ring Road', 2, 3, '9800000002', 'volt@tender.example', 'volt123', '', 'Delhi', '9 Janpath'),
   ('Paper Mart', 'Meena', 'Rao', 'Female', '7 MG Road', 3, 5, '9800000003', 'paper@tender.example', 'paper123', '', 'Bangalore', '7 MG Road');
 insert into tenderdetails (tendercode, tendertitle, uploaddate, tenderimage, tenderdescription, minimumcost, profileid, categoryid, subcategoryid, stateid, cityid, startdate, enddate, tenderstatus) values

@@ -4,7 +4,7 @@
     <asp:FormView ID="frmCompanyProfile" runat="server" DataKeyNames="ProfileId" OnModeChanging="frmCompanyProfile_ModeChanging"
         OnItemUpdating="frmCompanyProfile_ItemUpdating" OnPageIndexChanging="frmCompanyProfile_PageIndexChanging" OnItemCommand="frmCompanyProfile_ItemCommand">
         <ItemTemplate>
-            <asp:Image ID="imgUser" runat="server" ImageUrl='<%# Eval("UserImage") %>' Width="120" /><br />
+            <asp:Image ID="imgUser" runat="server" ImageUrl='<%# Eval("UserImage") %>' Visible='<%# Eval("UserImage").ToString() != "" %>' Width="120" /><br />
             Company Name: <%# Eval("CompanyName") %><br />
             Name: <%# Eval("FirstName") %> <%# Eval("LastName") %><br />
             Gender: <asp:Label ID="lblGender" runat="server" Text='<%# Eval("Gender") %>' /><br />

@@ -39,7 +39,7 @@
                 <EditItemTemplate><asp:TextBox ID="TextBox3" runat="server" Text='<%# Eval("UploadDate", "{0:yyyy-MM-dd}") %>' /></EditItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Image">
-                <ItemTemplate><asp:Image ID="Image1" runat="server" ImageUrl='<%# Eval("TenderImage") %>' Width="60" /></ItemTemplate>
+                <ItemTemplate><asp:Image ID="Image1" runat="server" ImageUrl='<%# Eval("TenderImage") %>' Visible='<%# Eval("TenderImage").ToString() != "" %>' Width="60" /></ItemTemplate>
                 <EditItemTemplate><asp:Image ID="Image2" runat="server" ImageUrl='<%# Eval("TenderImage") %>' Width="60" /><asp:FileUpload ID="FileUpload1" runat="server" /></EditItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Description">

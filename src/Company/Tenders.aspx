@@ -4,7 +4,7 @@
     <asp:DataList ID="TenderDetails" runat="server">
         <ItemTemplate>
             <h3><%# Eval("TenderTitle") %> (<%# Eval("TenderCode") %>)</h3>
-            <asp:Image ID="imgTender" runat="server" ImageUrl='<%# Eval("TenderImage") %>' Width="200" />
+            <asp:Image ID="imgTender" runat="server" ImageUrl='<%# Eval("TenderImage") %>' Visible='<%# Eval("TenderImage").ToString() != "" %>' Width="200" />
             <p><%# Eval("TenderDescription") %></p>
             Uploaded <%# Eval("UploadDate", "{0:yyyy-MM-dd}") %>, open <%# Eval("StartDate", "{0:yyyy-MM-dd}") %> to <%# Eval("EndDate", "{0:yyyy-MM-dd}") %><br />
             Minimum cost: <%# Eval("MinimumCost") %><br />
