@@ -34,6 +34,21 @@ public class LoginTests
         Assert.EndsWith("/Home.aspx", b.Url);
     }
 
+    // A post-back from a browser with no session (never logged in, or expired) is sent home before the page acts on it.
+    [Theory]
+    [InlineData("Tender_Details.aspx", "grvTenderDetails", "Delete$0"), InlineData("Tenders.aspx", "lbtnNext", ""),
+     InlineData("BiddingStatus.aspx", "lbtnStatus", ""), InlineData("ChangePassword.aspx", "btnCP", ""), InlineData("CompanyProfile.aspx", "btnEdit", ""),
+     InlineData("SearchTender.aspx?Title=O", "grvTitle", "Page$2"), InlineData("DatewiseTenders.aspx?Udate=2026-11-02", "grvDate", "Page$2")]
+    public void PostbackWithoutSessionSendsHome(string page, string control, string argument)
+    {
+        var b = Browser.LoggedIn();
+        b.Get(page);
+        if (page == "BiddingStatus.aspx") b.Click("lbtnBidders");
+        var visitor = new Browser { Url = b.Url, Html = b.Html };
+        visitor.Post(control, argument);
+        Assert.EndsWith("/Home.aspx", visitor.Url);
+    }
+
     [Theory]
     [InlineData("Add Tender", "/Company/Tender_Details.aspx"), InlineData("Select Bidder", "/Company/BiddingStatus.aspx")]
     public void HomepageChoiceOpensItsPage(string choice, string page)

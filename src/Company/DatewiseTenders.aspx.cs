@@ -12,7 +12,7 @@ public partial class Company_DatewiseTenders : System.Web.UI.Page
     BAL b = new BAL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] == null)
             {

@@ -13,7 +13,7 @@ public partial class Company_Tender_Details : System.Web.UI.Page
     DAL d = new DAL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] == null)
             {
