@@ -33,13 +33,28 @@ public class ProfileTests
     public void UpdateSavesProfile(string file)
     {
         var (b, _, _) = Edit();
-        var image = file == null ? Regex.Match(b.Html, @"src=""\.\./UserImage/[^""]*""").Value : "src=\"../UserImage/" + file + "\"";
+        var image = file == null ? Regex.Escape(Regex.Match(b.Html, @"src=""\.\./UserImage/[^""]*""").Value) : @"src=""\.\./UserImage/[^""]*" + file + "\"";
         b.Post("btnUpdate", "", [("txtMobileno", "98" + file?.Length), ("rblGender", "Male"), ("ddlHQ", "Kolkata")], file == null ? null : [("fuImage", file)]);
         Assert.Contains("Profile Updated Successfully", b.Html);
         Assert.Contains("Mobile No: 98" + file?.Length, b.Html);
         Assert.Contains(">Male</span>", b.Html);
         Assert.Contains(">Kolkata</span>", b.Html);
-        Assert.Contains(image, b.Html);
+        Assert.Matches(image, b.Html);
+    }
+
+    [Fact]
+    public void SameImageNameKeepsEachProfilesOwn()
+    {
+        var images = new[] { "acme", "volt" }.Select(name =>
+        {
+            var b = Browser.LoggedIn(name + "@tender.example", name + "123");
+            b.Get("CompanyProfile.aspx");
+            b.Click("btnEdit");
+            b.Post("btnUpdate", "", files: [("fuImage", "test-same.jpg")]);
+            Assert.Contains("Profile Updated Successfully", b.Html);
+            return Regex.Match(b.Html, @"src=""[^""]*test-same\.jpg""").Value;
+        });
+        Assert.Equal(2, images.Distinct().Count());
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 // As Volt Works, so that Acme's tenders and bids stay as the seed has them. The grid lists the newest first.
@@ -26,8 +27,10 @@ public class TenderDetailsTests
         var b = Add("Added " + file, file);
         if (file != null)
         {
-            Assert.Contains("src=\"../TenderImage/" + file + "\"", b.Html);
-            b.Get("../TenderImage/" + file);
+            // a second tender whose image has the same name keeps its own file
+            var images = Regex.Matches(Add("Same image name", file).Html, @"src=""\.\./(TenderImage/[^""]*" + file + ")\"").Select(m => m.Groups[1].Value);
+            Assert.Equal(2, images.Distinct().Count());
+            b.Get("../" + images.First());
             Assert.EndsWith(file, b.Url);
         }
     }
@@ -63,12 +66,13 @@ public class TenderDetailsTests
     public void UpdateKeepsImageAndCancelCloses()
     {
         var b = Add("To update", "test-kept.jpg");
+        var image = Regex.Match(b.Html, @"src=""[^""]*test-kept\.jpg""").Value;
         b.Post("grvTenderDetails", "Edit$0");
         b.Click("grvTenderDetails$ctl02$ctl00", ("TextBox2", "Updated title"), ("TextBox6", "2500"));
         Assert.Contains("Tender updated", b.Html);
         Assert.Contains(">Updated title</span>", b.Html);
         Assert.Contains(">2500.00</span>", b.Html);
-        Assert.Contains("src=\"../TenderImage/test-kept.jpg\"", b.Html);
+        Assert.Contains(image, b.Html);
         b.Post("grvTenderDetails", "Edit$0");
         Assert.Contains("TextBox2", b.Html);
         b.Post("grvTenderDetails", "Cancel$0");

@@ -131,7 +131,7 @@ public partial class Company_CompanyProfile : System.Web.UI.Page
 
         if (fupic.HasFile)
         {
-            string str1 = fupic.FileName;
+            string str1 = Guid.NewGuid() + "_" + fupic.FileName;
             string str2 = Path.GetExtension(str1);
             if (str2 == ".jpg")
             {

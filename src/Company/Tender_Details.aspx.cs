@@ -64,7 +64,7 @@ public partial class Company_Tender_Details : System.Web.UI.Page
         b.Tcode = txtTenderCode.Text;
         b.Ttitle = txtTitle.Text;
         b.UD = Convert.ToDateTime(txtUploadDate.Text);
-        String fileName = fpImage.FileName;
+        String fileName = Guid.NewGuid() + "_" + fpImage.FileName;
         String Extn = System.IO.Path.GetExtension(fileName);
         if (Extn == ".jpg")
         {
@@ -277,7 +277,7 @@ public partial class Company_Tender_Details : System.Web.UI.Page
         
         if (ftpIMage.HasFile)
         {
-            String fileImage = ftpIMage.FileName;
+            String fileImage = Guid.NewGuid() + "_" + ftpIMage.FileName;
             String Extn = System.IO.Path.GetExtension(fileImage);
             if (Extn == ".jpg")
             {
