@@ -79,9 +79,13 @@ public class DAL
     {
         return select("select password from companyprofile where emailid = @p0", emailid);
     }
+    public string Hash(string password, string stored)
+    {
+        return select("select crypt(@p0, @p1)", password, stored).Rows[0][0].ToString();
+    }
     public int Changepassword(string oldpwd, string newpwd, string emailid)
     {
-        return execute("update companyprofile set password = @p1 where password = @p0 and emailid = @p2", oldpwd, newpwd, emailid);
+        return execute("update companyprofile set password = crypt(@p1, gen_salt('bf')) where password = crypt(@p0, password) and emailid = @p2", oldpwd, newpwd, emailid);
     }
     public int fillTenderDetails(BAL b)
     {

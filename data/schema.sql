@@ -1,11 +1,13 @@
 -- The tender site's database: tables and seed data. Bids come from the bidders' part of the site.
+-- Passwords are kept as bcrypt hashes made by pgcrypto's crypt().
+create extension pgcrypto;
 create table state (stateid serial primary key, statename varchar(50));
 create table city (cityid serial primary key, stateid int, cityname varchar(50));
 create table category (categoryid serial primary key, categoryname varchar(50));
 create table subcategory (subcategoryid serial primary key, categoryid int, subcategoryname varchar(50));
 create table companyprofile (profileid serial primary key, companyname varchar(100), firstname varchar(50), lastname varchar(50),
   gender varchar(10), address varchar(200), stateid int, cityid int, mobileno varchar(15), emailid varchar(100) unique,
-  password varchar(50), userimage varchar(200), headquarter varchar(50), headaddress varchar(200));
+  password varchar(60), userimage varchar(200), headquarter varchar(50), headaddress varchar(200));
 create table tenderdetails (tenderid serial primary key, tendercode varchar(20), tendertitle varchar(100), uploaddate date,
   tenderimage varchar(200), tenderdescription varchar(500), minimumcost numeric(12,2), profileid int, categoryid int,
   subcategoryid int, stateid int, cityid int, startdate date, enddate date, tenderstatus varchar(50));
@@ -17,9 +19,9 @@ insert into city (stateid, cityname) values (1, 'Mumbai'), (1, 'Pune'), (2, 'Ahm
 insert into category (categoryname) values ('Construction'), ('Electrical'), ('Supplies');
 insert into subcategory (categoryid, subcategoryname) values (1, 'Roads'), (1, 'Buildings'), (2, 'Wiring'), (2, 'Street Lights'), (3, 'Stationery');
 insert into companyprofile (companyname, firstname, lastname, gender, address, stateid, cityid, mobileno, emailid, password, userimage, headquarter, headaddress) values
-  ('Acme Builders', 'Asha', 'Patil', 'Female', '12 Hill Road', 1, 2, '9800000001', 'acme@tender.example', 'acme123', '~/UserImage/acme.jpg', 'Delhi', '1 Janpath'),
-  ('Volt Works', 'Ravi', 'Shah', 'Male', '4 Ring Road', 2, 3, '9800000002', 'volt@tender.example', 'volt123', '', 'Delhi', '9 Janpath'),
-  ('Paper Mart', 'Meena', 'Rao', 'Female', '7 MG Road', 3, 5, '9800000003', 'paper@tender.example', 'paper123', '', 'Bangalore', '7 MG Road');
+  ('Acme Builders', 'Asha', 'Patil', 'Female', '12 Hill Road', 1, 2, '9800000001', 'acme@tender.example', crypt('acme123', gen_salt('bf')), '~/UserImage/acme.jpg', 'Delhi', '1 Janpath'),
+  ('Volt Works', 'Ravi', 'Shah', 'Male', '4 Ring Road', 2, 3, '9800000002', 'volt@tender.example', crypt('volt123', gen_salt('bf')), '', 'Delhi', '9 Janpath'),
+  ('Paper Mart', 'Meena', 'Rao', 'Female', '7 MG Road', 3, 5, '9800000003', 'paper@tender.example', crypt('paper123', gen_salt('bf')), '', 'Bangalore', '7 MG Road');
 insert into tenderdetails (tendercode, tendertitle, uploaddate, tenderimage, tenderdescription, minimumcost, profileid, categoryid, subcategoryid, stateid, cityid, startdate, enddate, tenderstatus) values
   ('T001', 'Pune ring road repair', '2026-11-02', '~/TenderImage/road.jpg', 'Resurface 12 km of the ring road.', 500000, 1, 1, 1, 1, 2, '2026-11-05', '2026-12-31', 'Tenders is under bid'),
   ('T002', 'Office building', '2026-11-02', '', 'Four storey office block.', 900000, 1, 1, 2, 1, 1, '2026-11-05', '2027-01-31', 'Tenders is under bid'),

@@ -9,7 +9,7 @@ public partial class Home : System.Web.UI.Page
     protected void btnLogin_Click(object sender, EventArgs e)
     {
         DataTable dt = d.UPassword(txtEmailId.Text);
-        if (dt.Rows.Count > 0 && dt.Rows[0]["Password"].ToString() == txtPassword.Text)
+        if (dt.Rows.Count > 0 && dt.Rows[0]["Password"].ToString() == d.Hash(txtPassword.Text, dt.Rows[0]["Password"].ToString()))
         {
             Session["UserAuthentication"] = txtEmailId.Text;
             Response.Redirect("~/Company/Company_Homepage.aspx");

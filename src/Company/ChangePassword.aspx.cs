@@ -29,7 +29,7 @@ public partial class Company_ChangePassword : System.Web.UI.Page
         string newpwd = txtNewpwd.Text;
         string userID = Session["UserAuthentication"].ToString();
         string v = d.UPassword(userID).Rows[0]["Password"].ToString();
-        if (v == oldpwd)
+        if (v == d.Hash(oldpwd, v))
         {
             int i = d.Changepassword(oldpwd, newpwd, userID);
             if (i > 0)
