@@ -29,11 +29,11 @@ public class ProfileTests
     }
 
     [Theory]
-    [InlineData(null), InlineData("test-user.jpg")]
+    [InlineData(null), InlineData("test-user.jpg"), InlineData("test-user.png")]
     public void UpdateSavesProfile(string file)
     {
         var (b, _, _) = Edit();
-        var image = file == null ? Regex.Escape(Regex.Match(b.Html, @"src=""\.\./UserImage/[^""]*""").Value) : @"src=""\.\./UserImage/[^""]*" + file + "\"";
+        var image = file?.EndsWith(".jpg") != true ? Regex.Escape(Regex.Match(b.Html, @"src=""\.\./UserImage/[^""]*""").Value) : @"src=""\.\./UserImage/[^""]*" + file + "\"";
         b.Post("btnUpdate", "", [("txtMobileno", "98" + file?.Length), ("rblGender", "Male"), ("ddlHQ", "Kolkata")], file == null ? null : [("fuImage", file)]);
         Assert.Contains("Profile Updated Successfully", b.Html);
         Assert.Contains("Mobile No: 98" + file?.Length, b.Html);

@@ -74,6 +74,9 @@ public class TenderDetailsTests
         Assert.Contains(">2500.00</span>", b.Html);
         Assert.Contains(image, b.Html);
         b.Post("grvTenderDetails", "Edit$0");
+        b.Post("grvTenderDetails$ctl02$ctl00", "", files: [("FileUpload1", "test-other.png")]);
+        Assert.Contains(image, b.Html);
+        b.Post("grvTenderDetails", "Edit$0");
         Assert.Contains("TextBox2", b.Html);
         b.Post("grvTenderDetails", "Cancel$0");
         Assert.DoesNotContain("TextBox2", b.Html);

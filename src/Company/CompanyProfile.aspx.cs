@@ -140,6 +140,10 @@ public partial class Company_CompanyProfile : System.Web.UI.Page
                 string str4 = "~/UserImage/" + str1;
                 b.UserImage = str4;
             }
+            else
+            {
+                b.UserImage = imgusr.ImageUrl.ToString();
+            }
         }
         else
         {

@@ -286,6 +286,10 @@ public partial class Company_Tender_Details : System.Web.UI.Page
                 String imgLocation = "~/TenderImage/" + fileImage;
                 b.TImage = imgLocation;
             }
+            else
+            {
+                b.TImage = imgIMage.ImageUrl.ToString();
+            }
         }
         else
         {
