@@ -79,7 +79,7 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
             pgds.PageSize = 1;
             pgds.CurrentPageIndex = index;
             ViewState["LP"] = pgds.PageCount - 1;
-            lblmsg.Text = "Page:" + (Convert.ToInt16(pgds.CurrentPageIndex) + 1).ToString();
+            lblmsg.Text = "Page:" + (pgds.CurrentPageIndex + 1).ToString();
 
             TenderDetails.DataSource = pgds;
             TenderDetails.DataBind();

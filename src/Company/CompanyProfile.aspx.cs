@@ -142,12 +142,12 @@ public partial class Company_CompanyProfile : System.Web.UI.Page
             }
             else
             {
-                b.UserImage = imgusr.ImageUrl.ToString();
+                b.UserImage = imgusr.ImageUrl;
             }
         }
         else
         {
-            b.UserImage = imgusr.ImageUrl.ToString();
+            b.UserImage = imgusr.ImageUrl;
         }
         b.HQ = ddlhq.SelectedItem.ToString();
         b.HA = txthq.Text;
@@ -180,7 +180,7 @@ public partial class Company_CompanyProfile : System.Web.UI.Page
         DropDownList ddlcity = (DropDownList)frmView.FindControl("ddlCity");
         DropDownList ddlState1 = (DropDownList)frmView.FindControl("ddlState");
         int stateId = Convert.ToInt16(ddlState1.SelectedValue);
-        ddlcity.DataSource = d.selectcity(stateId); ;
+        ddlcity.DataSource = d.selectcity(stateId);
         ddlcity.DataValueField = "CityId";
         ddlcity.DataTextField = "CityName";
         ddlcity.DataBind();

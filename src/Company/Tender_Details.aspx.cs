@@ -288,22 +288,22 @@ public partial class Company_Tender_Details : System.Web.UI.Page
             }
             else
             {
-                b.TImage = imgIMage.ImageUrl.ToString();
+                b.TImage = imgIMage.ImageUrl;
             }
         }
         else
         {
-            b.TImage = imgIMage.ImageUrl.ToString();
+            b.TImage = imgIMage.ImageUrl;
         }
 
         b.TDesc = txtTendDesc.Text;
         b.MCost = Convert.ToDecimal(txtMinCOst.Text);
 
-        b.Pid = (Int16)Convert.ToInt16(ddlUserEdit.SelectedValue);
-        b.catid = (Int16)Convert.ToInt16(ddlCategoryEdit.SelectedValue);
-        b.scatid = (Int16)Convert.ToInt16(ddlSubCategoryEdit.SelectedValue);
-        b.sid = (Int16)Convert.ToInt16(ddlStateEdit.SelectedValue);
-        b.cid = (Int16)Convert.ToInt16(ddlCityEdit.SelectedValue);
+        b.Pid = Convert.ToInt16(ddlUserEdit.SelectedValue);
+        b.catid = Convert.ToInt16(ddlCategoryEdit.SelectedValue);
+        b.scatid = Convert.ToInt16(ddlSubCategoryEdit.SelectedValue);
+        b.sid = Convert.ToInt16(ddlStateEdit.SelectedValue);
+        b.cid = Convert.ToInt16(ddlCityEdit.SelectedValue);
         
         b.SD = Convert.ToDateTime(txtstartDate.Text);
         b.ED = Convert.ToDateTime(txtenddate.Text);

@@ -60,7 +60,7 @@ public partial class Company_Tenders : System.Web.UI.Page
             pg.PageSize = 1;
             pg.CurrentPageIndex = index;
             this.ViewState["LP"] = pg.PageCount - 1;
-            lblmsg.Text = "Page:" + (Convert.ToInt16(pg.CurrentPageIndex) + 1).ToString();
+            lblmsg.Text = "Page:" + (pg.CurrentPageIndex + 1).ToString();
             TenderDetails.DataSource = pg;
             TenderDetails.DataBind();
         }
