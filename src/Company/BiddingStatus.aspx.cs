@@ -69,8 +69,7 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
     private void FillProcess()
     {
         b.Eid = Session["UserAuthentication"].ToString();
-        DataTable dt = new DataTable();
-        dt = d.SelectTenderById(b);
+        DataTable dt = d.SelectTenderById(b);
         if (dt.Rows.Count > 0)
         {
             PagedDataSource pgds = new PagedDataSource();
@@ -147,10 +146,9 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
         if (e.CommandName == "sm")
         {
 
-            DataTable dt = new DataTable();
             string arg = e.CommandArgument.ToString();
             string[] sdata = arg.Split(',');
-            dt = d.GetBidDetails(Convert.ToInt16(sdata[0]));
+            DataTable dt = d.GetBidDetails(Convert.ToInt16(sdata[0]));
             if (dt.Rows.Count > 0)
             {
                 System.Net.Mail.MailMessage ms;

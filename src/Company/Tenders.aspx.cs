@@ -48,9 +48,7 @@ public partial class Company_Tenders : System.Web.UI.Page
     }
     private void FillProcess()
     {
-        DataTable dttender = new DataTable();
-
-        dttender = d.selectTenderdetail();
+        DataTable dttender = d.selectTenderdetail();
 
         if (dttender.Rows.Count > 0)
         {
