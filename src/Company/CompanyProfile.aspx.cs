@@ -131,14 +131,14 @@ public partial class Company_CompanyProfile : System.Web.UI.Page
 
         if (fupic.HasFile)
         {
-            string str1 = Guid.NewGuid() + "_" + fupic.FileName;
-            string str2 = Path.GetExtension(str1);
-            if (str2 == ".jpg")
+            string fileName = Guid.NewGuid() + "_" + fupic.FileName;
+            string Extn = Path.GetExtension(fileName);
+            if (Extn == ".jpg")
             {
-                string str3 = Server.MapPath("~/UserImage/") + str1;
-                fupic.SaveAs(str3);
-                string str4 = "~/UserImage/" + str1;
-                b.UserImage = str4;
+                string savelocation = Server.MapPath("~/UserImage/") + fileName;
+                fupic.SaveAs(savelocation);
+                string imgLocation = "~/UserImage/" + fileName;
+                b.UserImage = imgLocation;
             }
             else
             {
