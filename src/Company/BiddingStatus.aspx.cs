@@ -180,7 +180,7 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
             int id = Convert.ToInt16(grvBidder.DataKeys[i].Value);
             LinkButton lbst = (LinkButton)grvBidder.Rows[i].FindControl("lbtnStatus");
             Button btn = (Button)grvBidder.Rows[i].FindControl("btnMail");
-            Label lblmsg = (Label)grvBidder.Rows[i].FindControl("lblMail");
+            Label lblMail = (Label)grvBidder.Rows[i].FindControl("lblMail");
             if (lbst.Text == d.GetBidDetails(id).Rows[0]["Status"].ToString() && lbst.Text=="Selected")
             {
                 if (d.GetBidDetails(id).Rows[0]["IsDone"].ToString() == "True")
@@ -188,8 +188,8 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
                     btn.Visible = false;
                     lbst.Enabled = false;
                     lbst.ForeColor = System.Drawing.Color.Blue;
-                    lblmsg.Visible = true;
-                    lblmsg.Text = "Mail Sent";
+                    lblMail.Visible = true;
+                    lblMail.Text = "Mail Sent";
                    
                 }
                 else
@@ -198,8 +198,8 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
                     btn.Enabled = true;
                     lbst.CommandName = "ast";
                     lbst.ForeColor = System.Drawing.Color.Blue;
-                    lblmsg.Text = "";
-                    lblmsg.Visible = false;
+                    lblMail.Text = "";
+                    lblMail.Visible = false;
 
                 }
 
@@ -210,8 +210,8 @@ public partial class Company_BiddingStatus : System.Web.UI.Page
                 lbst.CommandName = "as";
                 btn.Enabled = false;
                 lbst.ForeColor = System.Drawing.Color.Maroon;
-                lblmsg.Visible = false;
-                lblmsg.Text = "";
+                lblMail.Visible = false;
+                lblMail.Text = "";
             }
         }
     }
