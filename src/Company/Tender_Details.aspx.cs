@@ -255,10 +255,10 @@ public partial class Company_Tender_Details : System.Web.UI.Page
         TextBox txtTencode = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox1");
         TextBox txtTendTitle = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox2");
         TextBox txtUploadDate = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox3");
-        FileUpload ftpIMage = (FileUpload)grvTenderDetails.Rows[e.RowIndex].FindControl("FileUpload1");
-        Image imgIMage = (Image)grvTenderDetails.Rows[e.RowIndex].FindControl("Image2");
+        FileUpload fuImage = (FileUpload)grvTenderDetails.Rows[e.RowIndex].FindControl("FileUpload1");
+        Image imgImage = (Image)grvTenderDetails.Rows[e.RowIndex].FindControl("Image2");
         TextBox txtTendDesc = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox5");
-        TextBox txtMinCOst = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox6");
+        TextBox txtMinCost = (TextBox)grvTenderDetails.Rows[e.RowIndex].FindControl("TextBox6");
 
         DropDownList ddlUserEdit = (DropDownList)grvTenderDetails.Rows[e.RowIndex].FindControl("DropDownList1");
         DropDownList ddlCategoryEdit = (DropDownList)grvTenderDetails.Rows[e.RowIndex].FindControl("DropDownList2");
@@ -275,29 +275,29 @@ public partial class Company_Tender_Details : System.Web.UI.Page
         b.UD = Convert.ToDateTime(txtUploadDate.Text);
 
         
-        if (ftpIMage.HasFile)
+        if (fuImage.HasFile)
         {
-            String fileImage = Guid.NewGuid() + "_" + ftpIMage.FileName;
+            String fileImage = Guid.NewGuid() + "_" + fuImage.FileName;
             String Extn = System.IO.Path.GetExtension(fileImage);
             if (Extn == ".jpg")
             {
                 String savelocation = Server.MapPath("~/TenderImage/") + fileImage;
-                ftpIMage.SaveAs(savelocation);
+                fuImage.SaveAs(savelocation);
                 String imgLocation = "~/TenderImage/" + fileImage;
                 b.TImage = imgLocation;
             }
             else
             {
-                b.TImage = imgIMage.ImageUrl;
+                b.TImage = imgImage.ImageUrl;
             }
         }
         else
         {
-            b.TImage = imgIMage.ImageUrl;
+            b.TImage = imgImage.ImageUrl;
         }
 
         b.TDesc = txtTendDesc.Text;
-        b.MCost = Convert.ToDecimal(txtMinCOst.Text);
+        b.MCost = Convert.ToDecimal(txtMinCost.Text);
 
         b.Pid = Convert.ToInt16(ddlUserEdit.SelectedValue);
         b.catid = Convert.ToInt16(ddlCategoryEdit.SelectedValue);
